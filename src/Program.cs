@@ -15,7 +15,6 @@ namespace Gerenciador_de_Faces
         static void Main()
         {
             bool autenticado = false;
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             DaoOperador daoOperador = new DaoOperador();

@@ -86,6 +86,7 @@ namespace Gerenciador_de_Faces.Telas
             this.txtPorta.Tag = "1";
             this.txtPorta.Text = "7792";
             this.txtPorta.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtPorta.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPorta_KeyPress);
             // 
             // btnIniciar
             // 

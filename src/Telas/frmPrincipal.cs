@@ -305,6 +305,7 @@ namespace Gerenciador_de_Faces.Telas
                 {
                     mapSeqComando[equipamento].RemoveAt(0);
                 }
+                mapQtdEnvio[equipamento] = 0;
             }
             else
             {

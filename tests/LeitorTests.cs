@@ -1,5 +1,6 @@
 using Gerenciador_de_Faces.DAO;
 using Gerenciador_de_Faces.Entity;
+using Gerenciador_de_Faces.Negocio.Constantes;
 using Gerenciador_de_Faces.Telas;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -75,12 +76,15 @@ namespace Gerenciador_de_Faces.Tests
             return leitor;
         }
 
-        /// <summary>Clicks a button and pumps until the job has re-enabled the reader.</summary>
+        /// <summary>Clicks a button and pumps until the reply to the closing enabledevice is handled.</summary>
         private void Executar(Leitor leitor, string botao)
         {
             int antes = leitor.Recebidos("enabledevice");
             C<ButtonX>(botao).PerformClick();
-            Ui.Esperar(() => leitor.Recebidos("enabledevice") > antes && !C<GroupPanel>("pnStatus").Visible);
+            var processo = C<IDictionary<string, ProcessoComunicacao>>("mapProcessoAtual");
+            string equipamento = C<ComboBoxEx>("cboEquipamentos").SelectedItem.ToString();
+            Ui.Esperar(() => leitor.Recebidos("enabledevice") > antes && processo[equipamento] == ProcessoComunicacao.Nenhum);
+            Assert.False(C<GroupPanel>("pnStatus").Visible);
         }
 
         private DataGridViewRow Linha(string grid, int id) =>

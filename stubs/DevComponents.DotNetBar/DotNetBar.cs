@@ -47,7 +47,13 @@ namespace DevComponents.DotNetBar
         public eColorSchemePart TextColorSchemePart { get; set; }
     }
 
-    public class Office2007Form : Form { }
+    // Controls stay at the sizes the designer gave them: Mono's fonts would otherwise scale the
+    // form down, and a button under about 21 pixels high loses its text.
+    public class Office2007Form : Form
+    {
+        protected override bool ScaleChildren => false;
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { }
+    }
 
     public class ButtonX : Button
     {

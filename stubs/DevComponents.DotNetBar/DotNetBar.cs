@@ -112,30 +112,10 @@ namespace DevComponents.DotNetBar
         readonly ToolStrip strip;
         internal ItemCollection(ToolStrip strip) { this.strip = strip; }
         public void AddRange(BaseItem[] items) { foreach (var i in items) Add(i); }
-        public BaseItem this[string name]
-        {
-            get { foreach (var i in this) if (i.Name == name) return i; return null; }
-        }
         protected override void InsertItem(int index, BaseItem item)
         {
             base.InsertItem(index, item);
             strip?.Items.Insert(index, item.Button);
-        }
-        protected override void SetItem(int index, BaseItem item)
-        {
-            strip?.Items.Remove(this[index].Button);
-            base.SetItem(index, item);
-            strip?.Items.Insert(index, item.Button);
-        }
-        protected override void RemoveItem(int index)
-        {
-            strip?.Items.Remove(this[index].Button);
-            base.RemoveItem(index);
-        }
-        protected override void ClearItems()
-        {
-            foreach (var i in this) strip?.Items.Remove(i.Button);
-            base.ClearItems();
         }
     }
 

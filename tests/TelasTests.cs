@@ -181,5 +181,15 @@ namespace Gerenciador_de_Faces.Tests
                 Clicar(f, "btnSair");
             }));
         }
+
+        /// <summary>
+        /// The about box and the main title show Application.ProductVersion, read from this attribute: the number alone, no commit id.
+        /// </summary>
+        [Fact]
+        public void VersaoDoProgramaSemCommit()
+        {
+            Assembly programa = typeof(frmSobre).Assembly;
+            Assert.Equal(programa.GetName().Version.ToString(3), programa.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion);
+        }
     }
 }

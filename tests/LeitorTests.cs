@@ -131,6 +131,11 @@ namespace Gerenciador_de_Faces.Tests
                 Assert.True(C<ButtonX>("btnIniciar").Enabled);
                 Assert.False(C<GroupPanel>("grpEquipamento").Enabled);
                 Assert.Empty(combo.Items);
+
+                C<TextBoxX>("txtPorta").Text = "";
+                Assert.StartsWith("Não foi possível iniciar o servidor", Ui.Responder(DialogResult.OK, () => C<ButtonX>("btnIniciar").PerformClick()));
+                Assert.True(C<ButtonX>("btnIniciar").Enabled && C<TextBoxX>("txtPorta").Enabled);
+                Assert.False(C<ButtonX>("btnParar").Enabled);
             });
         }
 
@@ -164,16 +169,21 @@ namespace Gerenciador_de_Faces.Tests
         {
             Ui.Run(() =>
             {
+                new DaoUsuario().apagar(29);
                 new DaoUsuario().apagar(30);
+                new DaoUsuario().Adicionar(new Usuario { id = 29, nome = "Sumido", cartao = "", senha = "", foto = "" });
                 new DaoUsuario().Adicionar(new Usuario { id = 30, nome = "Davi", cartao = "00112345", senha = "4321", admin = 1, foto = "RkFDRQ==" });
                 Iniciar();
                 Leitor leitor = Conectar("SN-ENV");
-                Marcar("gridBase", 30);
+                // Queued first, and gone from the database since the grid was loaded: it is skipped.
+                Marcar("gridBase", 29, 30);
+                new DaoUsuario().apagar(29);
                 Executar(leitor, "btEnviarUser");
 
                 Assert.Equal(1, leitor.Recebidos("\"enrollid\":30,\"name\":\"Davi\",\"backupnum\":11,\"admin\":1,\"record\":77881"));
                 Assert.Equal(1, leitor.Recebidos("\"enrollid\":30,\"name\":\"Davi\",\"backupnum\":10,\"admin\":1,\"record\":4321"));
                 Assert.Equal(1, leitor.Recebidos("\"enrollid\":30,\"name\":\"Davi\",\"backupnum\":50,\"admin\":1,\"record\":\"RkFDRQ==\""));
+                Assert.Equal(0, leitor.Recebidos("\"enrollid\":29,"));
                 DataGridViewRow linha = Linha("gridEquipamento", 30);
                 Assert.Equal(new object[] { "Davi", "X", "00112345", "Admin" }, new[] { linha.Cells[2].Value, linha.Cells[3].Value, linha.Cells[4].Value, linha.Cells[6].Value });
             });

@@ -570,11 +570,11 @@ namespace Gerenciador_de_Faces.Telas
                 {
                     if (mapUserEnvio.ContainsKey(equipamento))
                     {
-                        if (mapUserEnvio[equipamento].Count > 0)
+                        // Ids are taken until one gives commands. A user missing from the database,
+                        // or with no card, password or photo, gives none and is skipped this way
+                        // instead of ending the list.
+                        while (mapUserEnvio[equipamento].Count > 0 && (!mapSeqComando.ContainsKey(equipamento) || mapSeqComando[equipamento].Count == 0))
                         {
-                            // The id is removed from the list even when the user no longer exists
-                            // in the database. Missing users are skipped this way instead of
-                            // blocking the list.
                             Usuario user = new DaoUsuario().ConsultarUsuario(mapUserEnvio[equipamento][0]);
                             mapUserEnvio[equipamento].RemoveAt(0);
                             if(user != null)
@@ -660,9 +660,8 @@ namespace Gerenciador_de_Faces.Telas
                     }
                 }
 
-                // A null photo throws here. The catch then re-enables the reader, and the rest of
-                // that user's commands are dropped.
-                if (user.foto.Trim().Length > 0)
+                // A user missing from the database has a null photo and gets no command here.
+                if (user.foto != null && user.foto.Trim().Length > 0)
                 {
                     string foto = user.foto;
                     CmdSendUser cmdFacial = new CmdSendUser();
@@ -684,6 +683,8 @@ namespace Gerenciador_de_Faces.Telas
             catch (Exception e)
             {
                 LogComandos.getInstance().GravarLog("EXCEPTION - montarComando: " + e.Message);
+                // The send ends here, so the users still queued are dropped with it.
+                mapUserEnvio[equipamento].Clear();
                 HabilitarLeitor(equipamento);
             }
         }
@@ -985,7 +986,18 @@ namespace Gerenciador_de_Faces.Telas
             btnParar.Enabled = true;
             btnIniciar.Enabled = false;
             txtPorta.Enabled = false;
-            conectarPorta();
+            try
+            {
+                conectarPorta();
+            }
+            catch (Exception ex)
+            {
+                // An empty, non-numeric, out-of-range or busy port leaves the server stopped.
+                btnParar.Enabled = false;
+                btnIniciar.Enabled = true;
+                txtPorta.Enabled = true;
+                MessageBox.Show("Não foi possível iniciar o servidor na porta informada.\n" + ex.Message, "Gerenciador de Faces", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnParar_Click(object sender, EventArgs e)

@@ -125,9 +125,17 @@ namespace Gerenciador_de_Faces.Tests
 
                 Ui.Modal(() => Clicar(c, "btnNovo"), f => f is frmUsuario, f =>
                 {
+                    string proximo = Ui.Campo<TextBoxX>(f, "txtIdUsuario").Text;
+                    Digitar(f, "txtIdUsuario", "99999999999");
+                    Assert.Equal("O ID do usuário não pode ser maior que 65535.", Mensagem(f, "btoSalvar"));
+                    Digitar(f, "txtIdUsuario", proximo);
                     Digitar(f, "txtNome", "Outra Pessoa");
-                    Digitar(f, "txtCartao", "00123456");
                     foto.SetValue(f, jpeg);
+                    Digitar(f, "txtCartao", "x0112345");
+                    Assert.Equal("O Facility Code não pode ser maior que 255.", Mensagem(f, "btoSalvar"));
+                    Digitar(f, "txtCartao", "00199999");
+                    Assert.Equal("O Numero do cartão Wiegand não pode ser maior que 65535.", Mensagem(f, "btoSalvar"));
+                    Digitar(f, "txtCartao", "00123456");
                     Assert.Equal("O cartão do usuário já está sendo usado.", Mensagem(f, "btoSalvar"));
                     Assert.True(f.Visible);
                     Clicar(f, "btoSair");

@@ -173,7 +173,8 @@ namespace Gerenciador_de_Faces.Telas
             }
 
             // This runs only when adding, because the ID box is read-only when editing.
-            if (int.Parse(txtIdUsuario.Text) > 65535 && processo == ProcessoCadastro.Adicionar)
+            // Text that is not a number, or too long for one, counts as too large.
+            if ((!int.TryParse(txtIdUsuario.Text, out int idUsuario) || idUsuario > 65535) && processo == ProcessoCadastro.Adicionar)
 			{
 				MessageBox.Show( "O ID do usuário não pode ser maior que 65535." );
 				txtIdUsuario.Focus();
@@ -199,12 +200,18 @@ namespace Gerenciador_de_Faces.Telas
                 txtCartao.Focus();
                 return false;
             }
-            else if (int.Parse(txtCartao.Text.Substring(0, 3)) > 255)
+            else if (!int.TryParse(txtCartao.Text.Substring(0, 3), out int facility) || facility > 255)
 			{
 				MessageBox.Show( "O Facility Code não pode ser maior que 255." );
 				txtCartao.Focus();
 				return false;
 			}
+            else if (!int.TryParse(txtCartao.Text.Substring(3), out int numeroCartao) || numeroCartao > 65535)
+            {
+                MessageBox.Show("O Numero do cartão Wiegand não pode ser maior que 65535.");
+                txtCartao.Focus();
+                return false;
+            }
 
 			if (fotoEmByte == null)
 			{

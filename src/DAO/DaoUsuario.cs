@@ -104,9 +104,7 @@ namespace Gerenciador_de_Faces.DAO
                     if (item.Read())
                     {
                         usuario.id = item.GetInt32(0);
-                        // GetString throws on a NULL Nome, unlike GetValue elsewhere, so a row
-                        // without a name reaches the catch and returns null.
-                        usuario.nome = item.GetString(1).ToString().Equals("") ? "" : item.GetString(1);
+                        usuario.nome = item.GetValue(1).ToString().Equals("") ? "" : item.GetValue(1).ToString();
                         usuario.cartao = item.GetValue(2).ToString().Equals("") ? "" : item.GetValue(2).ToString();
                         usuario.senha = item.GetValue(3).ToString().Equals("") ? "" : item.GetValue(3).ToString();
                         usuario.admin = item.GetValue(4).ToString().Equals("") ? 0 : int.Parse(item.GetValue(4).ToString());
@@ -172,7 +170,7 @@ namespace Gerenciador_de_Faces.DAO
                     {
                         Usuario usuario = new Usuario();
                         usuario.id = item.GetInt32(0);
-                        usuario.nome = item.GetString(1).ToString().Equals("") ? "" : item.GetString(1);
+                        usuario.nome = item.GetValue(1).ToString().Equals("") ? "" : item.GetValue(1).ToString();
                         usuario.cartao = item.GetValue(2).ToString().Equals("") ? "" : item.GetValue(2).ToString();
                         usuario.senha = item.GetValue(3).ToString().Equals("") ? "" : item.GetValue(3).ToString();
                         usuario.admin = item.GetValue(4).ToString().Equals("") ? 0 : int.Parse(item.GetValue(4).ToString());

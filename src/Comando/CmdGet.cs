@@ -13,8 +13,7 @@ namespace Gerenciador_de_Faces.Comando
 
         public override string getCmd()
         {
-            string json = JsonSerializer.Serialize(this);
-            return json;
+            return JsonSerializer.Serialize(this);
         }
     }
 }

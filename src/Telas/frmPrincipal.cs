@@ -13,7 +13,6 @@ using Gerenciador_de_Faces.Negocio.Eventos;
 using Gerenciador_de_Faces.Entity;
 using Gerenciador_de_Faces.DAO;
 using Gerenciador_de_Faces.Negocio.Constantes;
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 using DevComponents.DotNetBar;
@@ -342,7 +341,7 @@ namespace Gerenciador_de_Faces.Telas
                             // The reader replies in the Wg10 form. The grid shows the Wg26 form
                             // padded to 8 digits, for example "1234" shows as "00001234".
                             // montarComando converts it back before sending.
-                            gridEquipamento[4, i].Value = Utils.ConvertWg10toWg26(user.cartao.ToString()).PadLeft(8, '0');
+                            gridEquipamento[4, i].Value = Utils.ConvertWg10toWg26(user.cartao).PadLeft(8, '0');
                         }
                     }
 
@@ -350,7 +349,7 @@ namespace Gerenciador_de_Faces.Telas
                     {
                         if (Int32.Parse(user.senha) > 0)
                         {
-                            gridEquipamento[5, i].Value = user.senha.ToString();
+                            gridEquipamento[5, i].Value = user.senha;
                         }
                     }
 
@@ -425,7 +424,7 @@ namespace Gerenciador_de_Faces.Telas
                     // Reaching this method means a face write succeeded, so the face mark is set
                     // regardless of possuiFoto.
                     row.Cells[3].Value = "X";
-                    row.Cells[4].Value = user.cartao != null ? user.cartao.ToString().PadLeft(8, '0') : "";
+                    row.Cells[4].Value = user.cartao != null ? user.cartao.PadLeft(8, '0') : "";
                     row.Cells[6].Value = definirPermissao(user.admin);
                     usuarioExiste = true;
                     break;
@@ -441,8 +440,8 @@ namespace Gerenciador_de_Faces.Telas
                 //Se o usuário não possuir o nome retornar em branco.
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.nome });
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.possuiFoto ? "X" : "" });
-                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.cartao != null ? user.cartao.ToString().PadLeft(8, '0') : "" });
-                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.senha != null ? user.senha.ToString() : ""});
+                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.cartao != null ? user.cartao.PadLeft(8, '0') : "" });
+                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = user.senha != null ? user.senha : ""});
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = definirPermissao(user.admin) });
 
                 gridEquipamento.Rows.Add(newRow);
@@ -663,13 +662,12 @@ namespace Gerenciador_de_Faces.Telas
                 // A user missing from the database has a null photo and gets no command here.
                 if (user.foto != null && user.foto.Trim().Length > 0)
                 {
-                    string foto = user.foto;
                     CmdSendUser cmdFacial = new CmdSendUser();
                     cmdFacial.cmd = "setuserinfo";
-                    cmdFacial.enrollid = Convert.ToInt32(user.id.ToString());
+                    cmdFacial.enrollid = user.id;
                     cmdFacial.name = user.nome;
                     cmdFacial.backupnum = 50;
-                    cmdFacial.record = foto;
+                    cmdFacial.record = user.foto;
                     cmdFacial.admin = user.admin;
                     listCmd.Add(cmdFacial);
                 }
@@ -914,10 +912,10 @@ namespace Gerenciador_de_Faces.Telas
                 {
                     if (Boolean.Parse(gridBase[0, r].Value.ToString()))        // se o checkBox esta marcado
                     {
-                        uSend.Add(Convert.ToInt32(gridBase[1, r].Value.ToString()));
+                        uSend.Add(Convert.ToInt32(gridBase[1, r].Value));
                         // Column 3 of gridBase is the card, already padded to 8 digits. These
                         // entries are used to match face replies and to count progress.
-                        listEnvioUsuarios.Add(new Usuario() {id = Convert.ToInt32(gridBase[1, r].Value.ToString()), nome=gridBase[2, r].Value.ToString(),possuiFoto = true, cartao = gridBase[3, r].Value.ToString()});
+                        listEnvioUsuarios.Add(new Usuario() {id = Convert.ToInt32(gridBase[1, r].Value), nome=gridBase[2, r].Value.ToString(),possuiFoto = true, cartao = gridBase[3, r].Value.ToString()});
                     }
                 }
             }
@@ -955,8 +953,8 @@ namespace Gerenciador_de_Faces.Telas
                 newRow.Cells.Add(new DataGridViewCheckBoxCell { Value = false });
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.id });
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.nome });
-                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.cartao.ToString().PadLeft(8, '0') });
-                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.senha.ToString() });
+                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.cartao.PadLeft(8, '0') });
+                newRow.Cells.Add(new DataGridViewTextBoxCell { Value = u.senha });
                 newRow.Cells.Add(new DataGridViewTextBoxCell { Value = definirPermissao(u.admin) });
 
                 gridBase.Rows.Add(newRow);
@@ -1229,8 +1227,7 @@ namespace Gerenciador_de_Faces.Telas
         {
             for (int i = 0; i < this.gridBase.Rows.Count; i++)
             {
-                DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)this.gridBase.Rows[i].Cells[0];
-                ch.Value = habilitaTodos;
+                this.gridBase.Rows[i].Cells[0].Value = habilitaTodos;
                 this.gridBase.RefreshEdit();
             }
         }
@@ -1255,8 +1252,7 @@ namespace Gerenciador_de_Faces.Telas
 
                 if (!existe)
                 {
-                    DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)this.gridBase.Rows[i].Cells[0];
-                    ch.Value = habilitaTodos;
+                    this.gridBase.Rows[i].Cells[0].Value = habilitaTodos;
                     this.gridBase.RefreshEdit();
                 }
             }
@@ -1278,8 +1274,7 @@ namespace Gerenciador_de_Faces.Telas
                     {
                         if (!gridEquipamento.Rows[i].Cells[3].Value.Equals("X"))
                         {
-                            DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)gridBase.Rows[u].Cells[0];
-                            ch.Value = habilitaTodos;
+                            gridBase.Rows[u].Cells[0].Value = habilitaTodos;
                             gridBase.RefreshEdit();
                         }
                     }
@@ -1312,8 +1307,7 @@ namespace Gerenciador_de_Faces.Telas
         {
             for (int i = 0; i < this.gridEquipamento.Rows.Count; i++)
             {
-                DataGridViewCheckBoxCell ch = (DataGridViewCheckBoxCell)this.gridEquipamento.Rows[i].Cells[0];
-                ch.Value = habilitaTodos;
+                this.gridEquipamento.Rows[i].Cells[0].Value = habilitaTodos;
                 this.gridEquipamento.RefreshEdit();
             }
         }

@@ -304,7 +304,7 @@ namespace Gerenciador_de_Faces.Telas
 				{
 					// Values above 65535 are clamped. Empty or unparseable text is left for
 					// validarDados to report.
-					txtIdUsuario.Text = 65535.ToString();
+					txtIdUsuario.Text = "65535";
 				}
 			}
 			catch

@@ -212,7 +212,7 @@ namespace Gerenciador_de_Faces.Telas
             execultaComandos(equipamento);
 
             //Incluido em relação a face.
-            if (retorno.result && retorno.backupnum == 50)
+            if (retorno.result && retorno.backupnum == (int)BackupNum.Foto)
             {
                 Usuario usu = listEnvioUsuarios.Find(a => a.id == retorno.enrollid);
                 if (usu != null)
@@ -511,7 +511,7 @@ namespace Gerenciador_de_Faces.Telas
                         CmdUserInfo cmdInfo = new CmdUserInfo();
                         cmdInfo.cmd = "getuserinfo";
                         cmdInfo.enrollid = usu.id;
-                        cmdInfo.backupnum = 11;
+                        cmdInfo.backupnum = (int)BackupNum.Cartao;
                         listCmd.Add(cmdInfo);
                     }
 
@@ -520,7 +520,7 @@ namespace Gerenciador_de_Faces.Telas
                         CmdUserInfo cmdInfo = new CmdUserInfo();
                         cmdInfo.cmd = "getuserinfo";
                         cmdInfo.enrollid = usu.id;
-                        cmdInfo.backupnum = 10;
+                        cmdInfo.backupnum = (int)BackupNum.Senha;
                         listCmd.Add(cmdInfo);
                     }
 
@@ -532,7 +532,7 @@ namespace Gerenciador_de_Faces.Telas
                         CmdUserInfo cmdInfo = new CmdUserInfo();
                         cmdInfo.cmd = "getuserinfo";
                         cmdInfo.enrollid = usu.id;
-                        cmdInfo.backupnum = 50;
+                        cmdInfo.backupnum = (int)BackupNum.Foto;
                         listCmd.Add(cmdInfo);
                     }
 
@@ -635,7 +635,7 @@ namespace Gerenciador_de_Faces.Telas
                         cmdCard.cmd = "setuserinfo";
                         cmdCard.enrollid = user.id;
                         cmdCard.name = user.nome;
-                        cmdCard.backupnum = 11;
+                        cmdCard.backupnum = (int)BackupNum.Cartao;
                         cmdCard.admin = user.admin;
                         // The card is kept in Wg26 form in the database and converted back to Wg10
                         // for the reader. It must parse as Int32.
@@ -652,7 +652,7 @@ namespace Gerenciador_de_Faces.Telas
                         cmdSenha.cmd = "setuserinfo";
                         cmdSenha.enrollid = user.id;
                         cmdSenha.name = user.nome;
-                        cmdSenha.backupnum = 10;
+                        cmdSenha.backupnum = (int)BackupNum.Senha;
                         cmdSenha.admin = user.admin;
                         cmdSenha.record = Int32.Parse(user.senha);
                         listCmd.Add(cmdSenha);
@@ -666,7 +666,7 @@ namespace Gerenciador_de_Faces.Telas
                     cmdFacial.cmd = "setuserinfo";
                     cmdFacial.enrollid = user.id;
                     cmdFacial.name = user.nome;
-                    cmdFacial.backupnum = 50;
+                    cmdFacial.backupnum = (int)BackupNum.Foto;
                     cmdFacial.record = user.foto;
                     cmdFacial.admin = user.admin;
                     listCmd.Add(cmdFacial);
@@ -1087,7 +1087,7 @@ namespace Gerenciador_de_Faces.Telas
                             CmdUserInfo cmdUser = new CmdUserInfo();
                             cmdUser.cmd = "getuserinfo";
                             cmdUser.enrollid = Convert.ToInt32(gridEquipamento[1, i].Value);
-                            cmdUser.backupnum = 50;
+                            cmdUser.backupnum = (int)BackupNum.Foto;
                             listCmd.Add(cmdUser);
                         }
                         else

@@ -253,13 +253,13 @@ namespace Gerenciador_de_Faces.WebSocket
                     }
                     switch (dado.backupnum)
                     {
-                        case 11:
+                        case (int)BackupNum.Cartao:
                             user.possuiCartao = true;
                             break;
-                        case 50:
+                        case (int)BackupNum.Foto:
                             user.possuiFoto = true;
                             break;
-                        case 10:
+                        case (int)BackupNum.Senha:
                             user.possuiSenha = true;
                             break;
                         default:

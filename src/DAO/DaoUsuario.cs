@@ -121,14 +121,14 @@ namespace Gerenciador_de_Faces.DAO
         }
 
 
-        public string ConsultarFoto(string cartao)
+        public string ConsultarFoto(string id)
         {
             try
             {
                 SQLiteCommand comando = DaoConexao.ConectarBase().CreateCommand();
                 Usuario usuario = new Usuario();
                 comando.CommandText = "SELECT foto from usuario WHERE ID = @ID ";
-                comando.Parameters.AddWithValue("@ID", cartao);
+                comando.Parameters.AddWithValue("@ID", id);
                 using (SQLiteDataReader item = comando.ExecuteReader())
                 {
                     if (item.Read())

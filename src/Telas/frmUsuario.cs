@@ -236,12 +236,12 @@ namespace Gerenciador_de_Faces.Telas
             }
 
             //verificar se o cartão já está sendo usado
-            Usuario user2 = new DaoUsuario().ConsultarUsuarioCartao(txtCartao.Text);
-            if(user2!=null && user2.cartao == txtCartao.Text)
+            Usuario usuarioCartao = new DaoUsuario().ConsultarUsuarioCartao(txtCartao.Text);
+            if(usuarioCartao!=null && usuarioCartao.cartao == txtCartao.Text)
             {
                 // Editing a user whose card is unchanged finds that same user, which is not a
                 // conflict. This is the last check, so returning here skips nothing.
-                if(processo == ProcessoCadastro.Atualizar && user2.id == userAlteracao.id)
+                if(processo == ProcessoCadastro.Atualizar && usuarioCartao.id == userAlteracao.id)
                 {
                     return true;
                 }

@@ -25,7 +25,7 @@ namespace Gerenciador_de_Faces.Telas
     {
         /// <summary>
         /// Shared by the connection handlers and this form. Every entry in the maps below is keyed
-        /// by the reader name that also keys item and fills cboEquipamentos.
+        /// by the reader name that also keys conexoes and fills cboEquipamentos.
         /// </summary>
         private WebSocketServer wssv;
         private delegate void AtualizaCadastroUsuario(RetornoUsuario retorno, string equipamento);
@@ -41,7 +41,7 @@ namespace Gerenciador_de_Faces.Telas
         /// and in every map below. It is replaced wholesale on start, stop and disable, so never
         /// cache a reference to it.
         /// </summary>
-        public static ConcurrentDictionary<string, Mensagem> item;
+        public static ConcurrentDictionary<string, Mensagem> conexoes;
 
         /// <summary>
         /// These maps are plain Dictionary objects. They are only read and written from UI-thread
@@ -50,7 +50,7 @@ namespace Gerenciador_de_Faces.Telas
         IDictionary<string, ProcessoComunicacao> mapProcessoAtual = new Dictionary<string, ProcessoComunicacao>(); // Mapa contendo o status da operação atual do comunicador
         /// <summary>
         /// The head of each list is the command waiting for its reply. VerificarRetorno removes it,
-        /// and execultaComandos sends whatever is at the head next.
+        /// and executaComandos sends whatever is at the head next.
         /// </summary>
         Dictionary<string, List<Cmd>> mapSeqComando = new Dictionary<string, List<Cmd>>(); // Mapa para escutar os comandos de retorno dos leitores.
         /// <summary>
@@ -83,16 +83,16 @@ namespace Gerenciador_de_Faces.Telas
 
         /// <summary>
         /// Creates the dictionary lazily on first access, so callers that go through here never see
-        /// null. Code that reads frmPrincipal.item directly does not get this guarantee.
+        /// null. Code that reads frmPrincipal.conexoes directly does not get this guarantee.
         /// </summary>
-        public static ConcurrentDictionary<string, Mensagem> getItem()
+        public static ConcurrentDictionary<string, Mensagem> getConexoes()
         {
-            if (frmPrincipal.item == null)
+            if (frmPrincipal.conexoes == null)
             {
-                frmPrincipal.item = new ConcurrentDictionary<string, Mensagem>();
-                Trace.WriteLine("Limpou tudo em novo item getItem");
+                frmPrincipal.conexoes = new ConcurrentDictionary<string, Mensagem>();
+                Trace.WriteLine("Limpou tudo em novo conexoes getConexoes");
             }
-            return frmPrincipal.item;
+            return frmPrincipal.conexoes;
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Gerenciador_de_Faces.Telas
         // Chamado ao enviar e receber usuário
         private void AtualizarUsuario(Boolean retorno, Usuario user, string equipamento)
         {
-            // The reply must be counted before the lookup below, so that execultaComandos sees the
+            // The reply must be counted before the lookup below, so that executaComandos sees the
             // queue with the answered command already removed. This method throws if the reader
             // has no entry in mapProcessoAtual.
             VerificarRetorno(retorno, equipamento);
@@ -206,10 +206,10 @@ namespace Gerenciador_de_Faces.Telas
         private void AtualizarCadastroUsuario(RetornoUsuario retorno, string equipamento)
         {
             // Removes or retries the head command before the next one is sent. Calling it after
-            // execultaComandos would resend a command that was already answered.
+            // executaComandos would resend a command that was already answered.
             VerificarRetorno(retorno.result, equipamento);
 
-            execultaComandos(equipamento);
+            executaComandos(equipamento);
 
             //Incluido em relação a face.
             if (retorno.result && retorno.backupnum == (int)BackupNum.Foto)
@@ -287,12 +287,12 @@ namespace Gerenciador_de_Faces.Telas
                 }
             }
 
-            execultaComandos(equipamento);
+            executaComandos(equipamento);
         }
 
         /// <summary>
         /// On success, the head command is dropped. On failure it stays at the head and is resent
-        /// by execultaComandos. After the fourth failure in a row (count 4 &gt; 3) it is dropped
+        /// by executaComandos. After the fourth failure in a row (count 4 &gt; 3) it is dropped
         /// and the count goes back to 0, so each command gets at most four attempts.
         /// </summary>
         private void VerificarRetorno(bool retorno, string equipamento)
@@ -366,7 +366,7 @@ namespace Gerenciador_de_Faces.Telas
 
             atualizarQtdFaces();
 
-            execultaComandos(equipamento);
+            executaComandos(equipamento);
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace Gerenciador_de_Faces.Telas
             {
                 // Reads the selected reader, not the equipamento argument. An exception here is
                 // only printed, and the grid keeps the rows added so far.
-                foreach (var dicUsuario in item[cboEquipamentos.SelectedItem.ToString()].mapUsuario)
+                foreach (var dicUsuario in conexoes[cboEquipamentos.SelectedItem.ToString()].mapUsuario)
                 {
                     Usuario usu = dicUsuario.Value;
 
@@ -551,17 +551,17 @@ namespace Gerenciador_de_Faces.Telas
             atualizarQtdFaces();
 
             // Replaces any leftover queue for this reader. With no users to query, the old queue
-            // is kept and execultaComandos runs it, or re-enables the reader when it is empty.
+            // is kept and executaComandos runs it, or re-enables the reader when it is empty.
             if (listCmd.Count > 0)
             {
                 mapSeqComando.Remove(equipamento);
                 mapSeqComando.Add(equipamento, listCmd);
             }
-            execultaComandos(equipamento);
+            executaComandos(equipamento);
         }
 
         //Chamado para executar os comandos
-        private void execultaComandos(string equipamento)
+        private void executaComandos(string equipamento)
         {
             try
             {
@@ -598,7 +598,7 @@ namespace Gerenciador_de_Faces.Telas
             {
                 // Any failure ends the operation by re-enabling the reader, so the screen is not
                 // left locked with the status panel up.
-                LogComandos.getInstance().GravarLog("EXCEPTION - execultaComandos: " + e.Message);
+                LogComandos.getInstance().GravarLog("EXCEPTION - executaComandos: " + e.Message);
 
                 HabilitarLeitor(equipamento);
             }
@@ -710,7 +710,7 @@ namespace Gerenciador_de_Faces.Telas
                 {
                     lblStatus.Text = MensagemRetorno(mapProcessoAtual[equipamento]);
                     lblStatus.ForeColor = SystemColors.ControlText;
-                    execultaComandos(equipamento);
+                    executaComandos(equipamento);
                 }
 
             }
@@ -796,9 +796,9 @@ namespace Gerenciador_de_Faces.Telas
 
                     //verificar se existe equipatentos e atualizar a caixa de texto.
                     cboEquipamentos.Items.Clear();
-                    foreach (var dicitem in frmPrincipal.getItem())
+                    foreach (var conexao in frmPrincipal.getConexoes())
                     {
-                        cboEquipamentos.Items.Add(dicitem.Key);
+                        cboEquipamentos.Items.Add(conexao.Key);
                     }
 
                     if (cboEquipamentos.Items.Count > 0)
@@ -837,9 +837,9 @@ namespace Gerenciador_de_Faces.Telas
         private void AtualizarEquipamento(string equipamento)
         {
             cboEquipamentos.Items.Clear();
-            foreach (var dicitem in frmPrincipal.getItem())
+            foreach (var conexao in frmPrincipal.getConexoes())
             {
-                cboEquipamentos.Items.Add(dicitem.Key);
+                cboEquipamentos.Items.Add(conexao.Key);
             }
 
             if (ultimoEquipamento == "")
@@ -976,9 +976,9 @@ namespace Gerenciador_de_Faces.Telas
         private void btnIniciar_Click(object sender, EventArgs e)
         {
             // Starts each run with no connections, dropping entries left over from a previous run.
-            if (frmPrincipal.item != null)
+            if (frmPrincipal.conexoes != null)
             {
-                frmPrincipal.item = new ConcurrentDictionary<string, Mensagem>();
+                frmPrincipal.conexoes = new ConcurrentDictionary<string, Mensagem>();
             }
 
             btnParar.Enabled = true;
@@ -1030,8 +1030,8 @@ namespace Gerenciador_de_Faces.Telas
             lblEquipamento.Visible = false;
             lblQtdFacces.Visible = false;
             // Replacing the dictionary forgets every connection the form knew about.
-            frmPrincipal.item = new ConcurrentDictionary<string, Mensagem>();
-            Trace.WriteLine("Limpou tudo em novo item desabilitarComponentes");
+            frmPrincipal.conexoes = new ConcurrentDictionary<string, Mensagem>();
+            Trace.WriteLine("Limpou tudo em novo conexoes desabilitarComponentes");
         }
 
         private void btAtualizarDigitais_Click(object sender, EventArgs e)
@@ -1047,7 +1047,7 @@ namespace Gerenciador_de_Faces.Telas
         {
             if (cboEquipamentos.Items.Count > 0)
             {
-                frmPrincipal.item[cboEquipamentos.SelectedItem.ToString()].mapUsuario = new Dictionary<long, Usuario>();
+                frmPrincipal.conexoes[cboEquipamentos.SelectedItem.ToString()].mapUsuario = new Dictionary<long, Usuario>();
 
                 mapProcessoAtual.Remove(cboEquipamentos.SelectedItem.ToString());
                 mapProcessoAtual.Add(cboEquipamentos.SelectedItem.ToString(), ProcessoComunicacao.BuscarListaUsuario);
@@ -1062,9 +1062,9 @@ namespace Gerenciador_de_Faces.Telas
         {
             // Returns false without sending when the reader is no longer connected. Callers
             // continue as if the command was sent.
-            if (frmPrincipal.item!= null && frmPrincipal.item.ContainsKey(equipamento))
+            if (frmPrincipal.conexoes!= null && frmPrincipal.conexoes.ContainsKey(equipamento))
             {
-                frmPrincipal.item[equipamento].enviarComando(comando);
+                frmPrincipal.conexoes[equipamento].enviarComando(comando);
                 return true;
             }
             return false;

@@ -22,9 +22,9 @@ namespace Gerenciador_de_Faces.WebSocket
         private string equipamento = "";
         public ServerRetorno svRetorno;
         public Dictionary<long, Usuario> mapUsuario;
-        public Mensagem(ServerRetorno i)
+        public Mensagem(ServerRetorno svRetorno)
         {
-            svRetorno = i;
+            this.svRetorno = svRetorno;
         }
 
         protected override void OnMessage(MessageEventArgs e)
@@ -202,16 +202,16 @@ namespace Gerenciador_de_Faces.WebSocket
             try
             {
                 Trace.WriteLine("AdicionarConexao executado");
-                lock (frmPrincipal.getItem())
+                lock (frmPrincipal.getConexoes())
                 {
-                    if (frmPrincipal.getItem().ContainsKey(comando.sn))
+                    if (frmPrincipal.getConexoes().ContainsKey(comando.sn))
                     {
-                        frmPrincipal.getItem()[comando.sn] = this;
+                        frmPrincipal.getConexoes()[comando.sn] = this;
                     }
                     else
                     {
 
-                        frmPrincipal.getItem().TryAdd(comando.sn, this);
+                        frmPrincipal.getConexoes().TryAdd(comando.sn, this);
                     }
                 }
             }

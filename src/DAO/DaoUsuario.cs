@@ -136,8 +136,8 @@ namespace Gerenciador_de_Faces.DAO
                         usuario.foto = item.GetValue(0).ToString().Equals("") ? "" : Utils.ConverteDeHexa(item.GetValue(0).ToString());
                     }
                 }
-                // Returns the decoded photo, or null when no row matches or the column is
-                // NULL-free but empty gives "".
+                // Returns the decoded photo, "" when the column is empty or NULL, or null when
+                // no row matches.
                 return usuario.foto;
             }
             catch (Exception ex)

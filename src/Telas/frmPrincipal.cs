@@ -735,10 +735,10 @@ namespace Gerenciador_de_Faces.Telas
             }
         }
 
-        private string MensagemRetorno(ProcessoComunicacao retorno)
+        private string MensagemRetorno(ProcessoComunicacao processo)
         {
             string status = "";
-            switch (retorno)
+            switch (processo)
             {
                 case ProcessoComunicacao.ReceberLista:
                     status = "Recebendo lista com biometrias faciais";

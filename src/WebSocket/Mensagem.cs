@@ -108,7 +108,7 @@ namespace Gerenciador_de_Faces.WebSocket
                     if (json["result"].ToString().Equals("True"))
                     {
                         //Senha
-                        if (json["backupnum"].ToString().Equals(Convert.ToInt32(BackupNum.Senha).ToString()))
+                        if (json["backupnum"].ToString().Equals(((int)BackupNum.Senha).ToString()))
                         {
                             RetornoUsuario userRet = JsonSerializer.Deserialize<RetornoUsuario>(e.Data);
                             Usuario user = new Usuario();
@@ -120,7 +120,7 @@ namespace Gerenciador_de_Faces.WebSocket
                         }
 
                         //Cartao
-                        if (json["backupnum"].ToString().Equals(Convert.ToInt32(BackupNum.Cartao).ToString()))
+                        if (json["backupnum"].ToString().Equals(((int)BackupNum.Cartao).ToString()))
                         {
                             RetornoUsuario userRet = JsonSerializer.Deserialize<RetornoUsuario>(e.Data);
                             Usuario user = new Usuario();
@@ -132,7 +132,7 @@ namespace Gerenciador_de_Faces.WebSocket
                         }
 
                         //Foto
-                        if (json["backupnum"].ToString().Equals(Convert.ToInt32(BackupNum.Foto).ToString()))
+                        if (json["backupnum"].ToString().Equals(((int)BackupNum.Foto).ToString()))
                         {
                             RetornoFoto userRet = JsonSerializer.Deserialize<RetornoFoto>(e.Data);
                             Usuario user = new Usuario();
